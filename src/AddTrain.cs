@@ -1,0 +1,69 @@
+using System;
+using System.Windows.Forms;
+
+namespace CCRServer
+{
+    /// <summary>
+    /// Form to manage train addition
+    /// </summary>
+    public partial class AddTrain : Form
+    {
+        public int TrainAddress { get; set; }
+        public int TrainLocation { get; set; }
+        /// <summary>
+        /// 0 when Left is chosen and 1 for Right. The Train also takes it as its starting
+        /// direction.
+        /// </summary>
+        public int TrainOrientation { get; set; }
+
+        public AddTrain()
+        {
+            InitializeComponent();
+        }
+
+        private void onCancelClick(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.Cancel;
+            this.Close();
+        }
+
+        private void onConfirmClick(object sender, EventArgs e)
+        {
+            // Only emptiness is checked here. A digit string beyond the int range makes
+            // Convert.ToInt32 throw OverflowException.
+            if(tbAddress.Text != string.Empty && tbLocation.Text != string.Empty)
+            {
+                TrainAddress = Convert.ToInt32(tbAddress.Text);
+                TrainLocation = Convert.ToInt32(tbLocation.Text);
+                if (rbLeft.Checked)
+                {
+                    TrainOrientation = 0;
+                }
+                else TrainOrientation = 1;
+
+                // Set before closing so the caller's ShowDialog returns OK and can read the
+                // properties.
+                this.DialogResult = DialogResult.OK;
+                this.Close();
+            }
+            else
+            {
+                MessageBox.Show("Please provide all information to add a train.", "Error");
+            }
+        }
+
+        private void onKeyPress(object sender, KeyPressEventArgs e)
+        {
+            // Control characters pass so Backspace still works, and every other non-digit key is
+            // dropped.
+            if(char.IsDigit(e.KeyChar) || char.IsControl(e.KeyChar))
+            {
+                e.Handled = false;
+            }
+            else
+            {
+                e.Handled = true;
+            }
+        }
+    }
+}
