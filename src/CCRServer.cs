@@ -124,16 +124,14 @@ namespace CCRServer
                         {
                             if (trains[j].Location() == tracks[i])
                             {
-                                // The 'x' placeholder is replaced with one character.
-                                // Convert.ToChar on a string only accepts a single-character
-                                // string, so this display only works for addresses 0 to 9.
-                                tbTracks[i].Text = GLOBALS.AT.Replace('x', Convert.ToChar(trains[j].Address().ToString()));
+                                // The 'x' placeholder is replaced with the whole address.
+                                tbTracks[i].Text = GLOBALS.AT.Replace("x", trains[j].Address().ToString());
                             }
                             else if (trains[j].Next() != null)
                             {
                                 if (trains[j].Next() == tracks[i])
                                 {
-                                    tbTracks[i].Text = GLOBALS.OWNS.Replace('x', Convert.ToChar(trains[j].Address().ToString()));
+                                    tbTracks[i].Text = GLOBALS.OWNS.Replace("x", trains[j].Address().ToString());
                                 }
                             }
                         }
@@ -313,8 +311,8 @@ namespace CCRServer
                 case GLOBALS.FAILED_TRAIN_ADD_ADDRESS: MessageBox.Show("Sorry, but the train was unable to be added. The entered address is already in use.", "Failed to add train"); break;
                 case GLOBALS.FAILED_TRAIN_ADD_LOCATION_INVALID: MessageBox.Show("Sorry, but the train was unable to be added. An invalid location was entered.", "Failed to add train"); break;
                 case GLOBALS.FAILED_TRAIN_ADD_LOCATION_TAKEN: MessageBox.Show("Sorry, but the train was unable to be added. A currently occupied location taken was entered.", "Failed to add train"); break;
-                case GLOBALS.FAILED_TRAIN_DELETE_OCCUPIED: MessageBox.Show("Sorry, but the train was unable to be added. A currently occupied train address was entered.", "Failed to delete train"); break;
-                case GLOBALS.FAILED_TRAIN_DELETE_INVALID: MessageBox.Show("Sorry, but the train was unable to be added. An invalid train address was entered.", "Failed to delete train"); break;
+                case GLOBALS.FAILED_TRAIN_DELETE_OCCUPIED: MessageBox.Show("Sorry, but the train was unable to be deleted. A currently occupied train address was entered.", "Failed to delete train"); break;
+                case GLOBALS.FAILED_TRAIN_DELETE_INVALID: MessageBox.Show("Sorry, but the train was unable to be deleted. An invalid train address was entered.", "Failed to delete train"); break;
                 case GLOBALS.FAILED_PORT:
                     MessageBox.Show("Something went wrong with the DCC Communication. Shutting down...", "DCC Communication Error");
                     Application.Exit();

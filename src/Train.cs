@@ -73,7 +73,7 @@ namespace CCRServer
 
                 if (this.next != null)
                 {
-                    this.next.Release();
+                    this.next.Derequest();
                     this.next = null;
                 }
 
@@ -99,7 +99,7 @@ namespace CCRServer
 
             if (this.next != null)
             {
-                this.next.Release();
+                this.next.Derequest();
                 this.next = null;
             }
         }
