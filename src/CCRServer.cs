@@ -23,7 +23,7 @@ namespace CCRServer
         public CCRServer(string com_port)
         {
             // The DCC link is opened first because every setup step below sends commands through
-            // CallDCC. If it fails, FAILED_PORT shows a message and asks the application to exit.
+            // CallDCC. If it fails, FAILED_PORT shows a message and ends the program.
             try
             {
                 CallDCC = new CommandDCC(com_port);
@@ -181,7 +181,9 @@ namespace CCRServer
         {
             DialogResult confirmation = MessageBox.Show(this, "Are you sure you want to disconnect?", "Disconnect", MessageBoxButtons.YesNo);
             if (confirmation == DialogResult.No) return;
-            Application.Exit();
+            // Abort closes this window through OnFormClosing's clean-up and tells the port window
+            // to end the application rather than come back.
+            DialogResult = DialogResult.Abort;
         }
         /// <summary>
         /// The new train takes the first empty slot in trains. That slot index becomes its ID and
@@ -315,7 +317,9 @@ namespace CCRServer
                 case GLOBALS.FAILED_TRAIN_DELETE_INVALID: MessageBox.Show("Sorry, but the train was unable to be deleted. An invalid train address was entered.", "Failed to delete train"); break;
                 case GLOBALS.FAILED_PORT:
                     MessageBox.Show("Something went wrong with the DCC Communication. Shutting down...", "DCC Communication Error");
-                    Application.Exit();
+                    // Under Mono, Environment.Exit runs the forms' finalizers and can hang while
+                    // other threads wait on the station, so the process ends at once.
+                    System.Diagnostics.Process.GetCurrentProcess().Kill();
                     break;
             }
         }
@@ -390,10 +394,9 @@ namespace CCRServer
                 }
                 catch (TimeoutException)
                 {
-                    // Both monitors are released before FAILED_PORT shows its blocking message box
-                    // and exits, so no lock is held while the dialog is open.
+                    // CallDCC stays held while FAILED_PORT shows its blocking message box and ends
+                    // the program, so no other tick reaches the silent station and raises it again.
                     Monitor.Exit(trains);
-                    Monitor.Exit(CallDCC);
                     showNotification(GLOBALS.FAILED_PORT);
                     return;
                 }

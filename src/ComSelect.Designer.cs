@@ -71,7 +71,7 @@ namespace CCRServer
             this.btnRefresh.Text = "Refresh";
             this.btnRefresh.UseVisualStyleBackColor = true;
             this.btnRefresh.Click += new System.EventHandler(this.onBtnRefreshClick);
-            this.btnRefresh.KeyDown += new System.Windows.Forms.KeyEventHandler(this.onBtnRefreshClick);
+            this.btnRefresh.KeyDown += new System.Windows.Forms.KeyEventHandler(this.onBtnRefreshKeyDown);
             // 
             // lbAvailablePorts
             // 
@@ -118,6 +118,8 @@ namespace CCRServer
             // 
             // RefreshTimer
             // 
+            this.RefreshTimer.Enabled = true;
+            this.RefreshTimer.Interval = 5000;
             this.RefreshTimer.Tick += new System.EventHandler(this.onRefreshTimerTick);
             // 
             // ComSelect

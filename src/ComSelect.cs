@@ -83,8 +83,13 @@ namespace CCRServer
                 CCRServer CCRServer = new CCRServer(selectedPort);
                 Hide();
                 // ShowDialog blocks until the control window closes, and then this selector comes
-                // back for another choice.
-                CCRServer.ShowDialog();
+                // back for another choice, unless the window was left through File > Exit.
+                if (CCRServer.ShowDialog() == DialogResult.Abort)
+                {
+                    Close();
+                    return;
+                }
+                RefreshTimer.Enabled = true;
                 Show();
             }
             else MessageBox.Show("No Selection Made");
