@@ -11,6 +11,7 @@ shift
 export STATION_INPUTS=$(realpath -m "${STATION_INPUTS:-inputs.txt}")
 export STATION_LOG=$(realpath -m "${STATION_LOG:-station.log}")
 gcc -shared -fPIC -o "$here/libptyserial.so" "$here/ptyserial.c" -ldl || exit 1
+rm -f "$STATION_PORT"
 socat PTY,link="$STATION_PORT",raw,echo=0 EXEC:"python3 $here/station.py $STATION_INPUTS $STATION_LOG" &
 station=$!
 trap 'kill $station 2>/dev/null' EXIT
