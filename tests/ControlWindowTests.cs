@@ -47,7 +47,7 @@ namespace CCRServer.Tests
                 Assert.Contains("occupied location", layout.AddTrain("6", "1").Single());
                 Assert.Contains("already in use", layout.AddTrain("4", "2").Single());
 
-                Assert.Single(layout.Trains.Where(t => t != null));
+                Assert.Single(layout.Trains, t => t != null);
                 Assert.False(layout.Tracks[2].isHeld());
             }
         }
