@@ -40,8 +40,7 @@ namespace CCRServer.Tests
         {
             using (var layout = new Layout())
             {
-                var empty = new Dialogs().Fill("4", "").Reply().Then(f => f.DialogResult = DialogResult.Cancel);
-                Assert.Equal(new[] { "Please provide all information to add a train." }, empty.Run(() => Layout.Call(layout.Window, "onAddTrainClick", null, null)));
+                Assert.Equal(new[] { "Please provide all information to add a train." }, layout.AddTrain("4", ""));
                 Assert.Contains("invalid location", layout.AddTrain("4", "5").Single());
                 Assert.Empty(layout.AddTrain("4", "1"));
                 Assert.Contains("occupied location", layout.AddTrain("6", "1").Single());
@@ -83,8 +82,7 @@ namespace CCRServer.Tests
                 layout.Write("trains.txt", "0,7,0,0,1,1,0,0,0,1");
                 layout.ReadFiles();
 
-                var empty = new Dialogs().Fill("").Reply().Then(f => f.DialogResult = DialogResult.Cancel);
-                Assert.Equal(new[] { "Please enter an address to delete a train." }, empty.Run(() => Layout.Call(layout.Window, "onRemoveTrainClick", null, null)));
+                Assert.Equal(new[] { "Please enter an address to delete a train." }, layout.RemoveTrain(""));
                 Assert.Equal("Sorry, but the train was unable to be deleted. An invalid train address was entered.", layout.RemoveTrain("8").Single());
                 Assert.Equal("Sorry, but the train was unable to be deleted. A currently occupied train address was entered.", layout.RemoveTrain("7").Single());
 

@@ -83,16 +83,19 @@ namespace CCRServer.Tests
             return File.ReadAllLines(Log).Skip(logStart).Where(l => !l.StartsWith("9B")).Select(l => l.Split(new[] { "  " }, StringSplitOptions.None)[0]).ToArray();
         }
 
+        /// <summary>Closes a dialog that its own check kept open.</summary>
+        private static void Cancel(Form dialog) { dialog.DialogResult = DialogResult.Cancel; }
+
         /// <summary>Edit > Add Train, answering the dialog and any refusal.</summary>
         public List<string> AddTrain(string address, string location, bool right = true)
         {
-            return new Dialogs().Fill(address, location, right).Reply().Run(() => Call(Window, "onAddTrainClick", null, null));
+            return new Dialogs().Fill(address, location, right).Reply().Then(Cancel).Run(() => Call(Window, "onAddTrainClick", null, null));
         }
 
         /// <summary>Edit > Remove Train, answering the dialog and any refusal.</summary>
         public List<string> RemoveTrain(string address)
         {
-            return new Dialogs().Fill(address).Reply().Run(() => Call(Window, "onRemoveTrainClick", null, null));
+            return new Dialogs().Fill(address).Reply().Then(Cancel).Run(() => Call(Window, "onRemoveTrainClick", null, null));
         }
     }
 
