@@ -252,11 +252,20 @@ namespace CCRServer
         public bool setLocation(Track track)
         {
             // A section must be requested before it can be occupied. If Request fails, nothing is
-            // changed.
+            // changed. A train that moves gives back its old section and any reservation ahead.
             if(track.Request())
             {
                 if(track.Occupy())
                 {
+                    if (this.location != null)
+                    {
+                        this.location.Release();
+                    }
+                    if (this.next != null)
+                    {
+                        this.next.Derequest();
+                        this.next = null;
+                    }
                     this.location = track;
                     return true;
                 }

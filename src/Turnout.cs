@@ -117,6 +117,7 @@ namespace CCRServer
             // Points under a reserved or occupied route are never moved.
             if (!this.occupied)
             {
+                int previous = this.direction;
                 switch (this.direction)
                 {
                     case 0:
@@ -127,10 +128,18 @@ namespace CCRServer
                         break;
                 }
 
-                // The local setting changes first because TurnoutDirection reads it. If the serial
-                // reply times out, the exception reaches the caller after the setting has already
-                // changed.
-                CCRServer.CallDCC.TurnoutDirection(this);
+                // The local setting changes first because TurnoutDirection reads it. If the command
+                // fails, the setting goes back before the exception reaches the caller, so it
+                // still matches the points.
+                try
+                {
+                    CCRServer.CallDCC.TurnoutDirection(this);
+                }
+                catch (Exception)
+                {
+                    this.direction = previous;
+                    throw;
+                }
                 return true;
             }
             return false;

@@ -61,6 +61,11 @@ namespace CCRServer.Tests
             Assert.True(turnout.Flip());
             Assert.Same(t[3], t[1].getNextSection(Right));
             Assert.Equal("Turnout not facing train", Assert.Throws<Exception>(() => t[4].getNextSection(Left)).Message);
+
+            // A throw the station does not take leaves the turnout as it was.
+            CCRServer.CallDCC.Disconnect();
+            Assert.Throws<InvalidOperationException>(() => turnout.Flip());
+            Assert.Same(t[3], t[1].getNextSection(Right));
         }
 
         [Fact]
@@ -75,6 +80,19 @@ namespace CCRServer.Tests
 
             Assert.True(train.setSpeed(3));
             Assert.Same(t[1], train.Next());
+        }
+
+        [Fact]
+        public void RelocatingGivesBackTheOldSections()
+        {
+            var train = new Train(0, 3, t[0], Right);
+            train.setSpeed(2);
+
+            Assert.True(train.setLocation(t[3]));
+
+            Assert.False(t[0].isHeld());
+            Assert.False(t[1].isHeld());
+            Assert.Null(train.Next());
         }
 
         [Fact]
