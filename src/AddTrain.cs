@@ -29,12 +29,13 @@ namespace CCRServer
 
         private void onConfirmClick(object sender, EventArgs e)
         {
-            // Only emptiness is checked here. A digit string beyond the int range makes
-            // Convert.ToInt32 throw OverflowException.
-            if(tbAddress.Text != string.Empty && tbLocation.Text != string.Empty)
+            // Pasted text gets past the key filter, so anything that is not a number in the int
+            // range is refused like an empty field.
+            int address, location;
+            if(int.TryParse(tbAddress.Text, out address) && int.TryParse(tbLocation.Text, out location))
             {
-                TrainAddress = Convert.ToInt32(tbAddress.Text);
-                TrainLocation = Convert.ToInt32(tbLocation.Text);
+                TrainAddress = address;
+                TrainLocation = location;
                 if (rbLeft.Checked)
                 {
                     TrainOrientation = 0;

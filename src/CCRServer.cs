@@ -204,9 +204,8 @@ namespace CCRServer
                         
                         try
                         {
-                            // A location that is not a number makes Convert.ToInt32 throw
-                            // FormatException, which this catch does not handle. Only an
-                            // out-of-range index is reported.
+                            // AddTrain only confirms a number, so only an out-of-range index is
+                            // reported.
                             location = tracks[Convert.ToInt32(f.TrainLocation)];
                         }
                         catch (IndexOutOfRangeException)

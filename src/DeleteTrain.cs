@@ -23,11 +23,12 @@ namespace CCRServer
 
         private void onConfirmClick(object sender, EventArgs e)
         {
-            // Only emptiness is checked. A digit string beyond the int range makes Convert.ToInt32
-            // throw OverflowException.
-            if(tbAddress.Text != string.Empty)
+            // Pasted text gets past the key filter, so anything that is not a number in the int
+            // range is refused like an empty field.
+            int address;
+            if(int.TryParse(tbAddress.Text, out address))
             {
-                TrainAddress = Convert.ToInt32(tbAddress.Text);
+                TrainAddress = address;
 
                 this.DialogResult = DialogResult.OK;
                 this.Close();

@@ -41,6 +41,7 @@ namespace CCRServer.Tests
             using (var layout = new Layout())
             {
                 Assert.Equal(new[] { "Please provide all information to add a train." }, layout.AddTrain("4", ""));
+                Assert.Equal(new[] { "Please provide all information to add a train." }, layout.AddTrain("4", "x"));
                 Assert.Contains("invalid location", layout.AddTrain("4", "5").Single());
                 Assert.Empty(layout.AddTrain("4", "1"));
                 Assert.Contains("occupied location", layout.AddTrain("6", "1").Single());
@@ -83,6 +84,7 @@ namespace CCRServer.Tests
                 layout.ReadFiles();
 
                 Assert.Equal(new[] { "Please enter an address to delete a train." }, layout.RemoveTrain(""));
+                Assert.Equal(new[] { "Please enter an address to delete a train." }, layout.RemoveTrain("99999999999"));
                 Assert.Equal("Sorry, but the train was unable to be deleted. An invalid train address was entered.", layout.RemoveTrain("8").Single());
                 Assert.Equal("Sorry, but the train was unable to be deleted. A currently occupied train address was entered.", layout.RemoveTrain("7").Single());
 
