@@ -41,9 +41,13 @@ namespace CCRServer
                 setupTracks();
                 setupTrains();
             }
-            catch (IOException)
+            catch (IOException exception)
             {
-                return; // An IO Exception here means we have to stop immediately
+                // An IO Exception here means we have to stop immediately: a layout file cannot be
+                // read, so the program ends after saying which.
+                MessageBox.Show(exception.Message, "Failed to load layout");
+                System.Diagnostics.Process.GetCurrentProcess().Kill();
+                return;
             }
 
             // Both timers fire every 100 ms on thread-pool threads. They are only enabled in
@@ -104,7 +108,7 @@ namespace CCRServer
                 gbTracks.Controls.Add(lblTracks[i]);
                 gbTracks.Controls.Add(tbTracks[i]);
             }
-            gbTracks.Height = 15 + (tracks.Length%8 + 1) * 30;
+            gbTracks.Height = 15 + (Math.Min(tracks.Length, 8) + 1) * 30;
             gbTracks.Width = 5 + (tracks.Length/8 + 1) * 115; 
         }
 
@@ -575,8 +579,8 @@ namespace CCRServer
                 {
                     // FileShare.None makes this open act as a cross-process lock. Clients holding
                     // the file cause an IOException, and the loop retries until the file can be
-                    // opened and truncated.
-                    FileStream fs = new FileStream("trains.txt", FileMode.Open, FileAccess.ReadWrite, FileShare.None);
+                    // opened and truncated. A missing file is created empty.
+                    FileStream fs = new FileStream("trains.txt", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
                     fs.SetLength(0);
                     fs.Close();
                     clearedFile = true;

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -17,6 +18,28 @@ namespace CCRServer.Tests
                 Assert.Equal(5, layout.Get<TextBox[]>("tbTracks").Length);
                 Assert.Equal(new[] { "AD 00 0A 03 00" }, layout.Sent());
                 Assert.Empty(layout.Lines("trains.txt"));
+            }
+        }
+
+        [Fact]
+        public void SetupCreatesAMissingTrainsFileAndFitsEightTracks()
+        {
+            using (var layout = new Layout(window: false))
+            {
+                File.Delete("trains.txt");
+                layout.Write("tracks.txt", Enumerable.Range(0, 8).Select(i => i.ToString()).ToArray());
+                // Should setup wait for the file, it is written after five seconds so the test ends.
+                string trainsFile = Path.GetFullPath("trains.txt");
+                bool waited = false;
+                using (new System.Threading.Timer(_ => { if (!File.Exists(trainsFile)) { waited = true; File.WriteAllText(trainsFile, ""); } }, null, 5000, -1))
+                {
+                    layout.Window = new CCRServer(Layout.Port);
+                }
+
+                Assert.False(waited);
+                Assert.Empty(layout.Lines("trains.txt"));
+                var panel = layout.Get<GroupBox>("gbTracks");
+                Assert.All(layout.Get<TextBox[]>("tbTracks"), box => Assert.True(panel.ClientRectangle.Contains(box.Bounds)));
             }
         }
 
