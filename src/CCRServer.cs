@@ -339,8 +339,11 @@ namespace CCRServer
             {
                 // The timers are stopped before the trains are cleared. Otherwise a pending tick
                 // could write a train back into trains.txt after its line was blanked.
+                // A tick already running still finishes, so the trains are cleared under their
+                // lock.
                 AIUPoller.Enabled = false;
                 fileReader.Enabled = false;
+                Monitor.Enter(trains);
                 for (int i = 0; i < trains.Length; i++)
                 {
                     if (trains[i] != null)
@@ -350,6 +353,7 @@ namespace CCRServer
                         trains[i] = null;
                     }
                 }
+                Monitor.Exit(trains);
                 try
                 {
                     CallDCC.Disconnect();
@@ -366,59 +370,90 @@ namespace CCRServer
             // CallDCC is held across the whole read and the UI update, so a poll cannot run
             // between reading the files and redrawing. The lock order is CallDCC, turnouts,
             // trains, matching pollAIUEvent, which takes CallDCC before trains.
+            // Each lock is released even when a step throws, so a bad line in a file cannot
+            // block every later tick.
             Monitor.Enter(CallDCC);
-            Monitor.Enter(turnouts);
-            readTurnouts();
-            Monitor.Exit(turnouts);
-            Monitor.Enter(trains);
-            readTrains();
-            Monitor.Exit(trains);
-
-            // Use invoke so that the form is updated on the UI thread
-            this.Invoke((MethodInvoker)delegate
+            try
             {
-                updateForm();
-            });
-            // The lock is released only after Invoke returns, because Invoke blocks until
-            // updateForm has run on the UI thread.
-            Monitor.Exit(CallDCC);
+                Monitor.Enter(turnouts);
+                try
+                {
+                    readTurnouts();
+                }
+                finally
+                {
+                    Monitor.Exit(turnouts);
+                }
+                Monitor.Enter(trains);
+                try
+                {
+                    readTrains();
+                }
+                finally
+                {
+                    Monitor.Exit(trains);
+                }
+
+                // Use invoke so that the form is updated on the UI thread
+                this.Invoke((MethodInvoker)delegate
+                {
+                    updateForm();
+                });
+            }
+            finally
+            {
+                // The lock is released only after Invoke returns, because Invoke blocks until
+                // updateForm has run on the UI thread.
+                Monitor.Exit(CallDCC);
+            }
 
         }
         private void pollAIUEvent(Object source, Timers.ElapsedEventArgs e)
         {
             Monitor.Enter(CallDCC);
             Monitor.Enter(trains);
-            for (int i = 0; i < AIUs.Length; i++)
+            try
             {
-                Train[] affectedTrains = null;
-                try
+                for (int i = 0; i < AIUs.Length; i++)
                 {
-                    affectedTrains = CallDCC.PollAIU(AIUs[i], trains);
-                }
-                catch (TimeoutException)
-                {
-                    // CallDCC stays held while FAILED_PORT shows its blocking message box and ends
-                    // the program, so no other tick reaches the silent station and raises it again.
-                    Monitor.Exit(trains);
-                    showNotification(GLOBALS.FAILED_PORT);
-                    return;
-                }
-                // The result is used here to write back only the trains that PollAIU reports as
-                // affected. Each non-null entry is written to trains.txt.
-                for (int j = 0; j < affectedTrains.Length; j++)
-                {
-                    if (affectedTrains[j] != null)
+                    Train[] affectedTrains = null;
+                    try
                     {
-                        // Write the train to the file. readFiles will pick it up, and update this component.
-                        writeTrain(affectedTrains[j]);
-
-                        // Use invoke so that the form is updated on the UI thread
-                        this.Invoke((MethodInvoker) delegate
+                        affectedTrains = CallDCC.PollAIU(AIUs[i], trains);
+                    }
+                    catch (TimeoutException)
+                    {
+                        // CallDCC stays held while FAILED_PORT shows its blocking message box and ends
+                        // the program, so no other tick reaches the silent station and raises it again.
+                        Monitor.Exit(trains);
+                        showNotification(GLOBALS.FAILED_PORT);
+                        return;
+                    }
+                    // The result is used here to write back only the trains that PollAIU reports as
+                    // affected. Each non-null entry is written to trains.txt.
+                    for (int j = 0; j < affectedTrains.Length; j++)
+                    {
+                        if (affectedTrains[j] != null)
                         {
-                            updateForm();
-                        });
+                            // Write the train to the file. readFiles will pick it up, and update this component.
+                            writeTrain(affectedTrains[j]);
+
+                            // BeginInvoke updates the form on the UI thread without waiting for it,
+                            // since the UI thread may itself be waiting for the trains lock held here.
+                            this.BeginInvoke((MethodInvoker) delegate
+                            {
+                                updateForm();
+                            });
+                        }
                     }
                 }
+            }
+            catch (Exception)
+            {
+                // Any other failure releases both locks, so later ticks and the UI go on.
+                Monitor.Exit(trains);
+                Monitor.Exit(CallDCC);
+                throw;
             }
             Monitor.Exit(trains);
             Monitor.Exit(CallDCC);

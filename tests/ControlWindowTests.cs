@@ -142,6 +142,11 @@ namespace CCRServer.Tests
                 layout.Write("trains.txt", "0,5,0,0,0,1,1,0,0,0");
                 layout.ReadFiles();
                 Assert.Equal(new object[] { "Engine 5" }, layout.Get<ListBox>("lbAvailableTrains").Items.Cast<object>());
+
+                // A line for an empty slot fails the read, and the locks are still given back.
+                layout.Write("trains.txt", "0,5,0,0,0,1,1,0,0,0", "1,6,2,0,1,1,0,0,0,1");
+                Assert.ThrowsAny<System.Exception>(() => layout.ReadFiles());
+                Assert.True(Layout.EndsWhileUIThreadBusy(layout.PollAIUs));
             }
         }
 
@@ -178,8 +183,9 @@ namespace CCRServer.Tests
                 layout.PollAIUs();
                 Assert.Equal("3 AT", layout.Box(0));
 
+                // The poll must not wait on the UI thread, which may be waiting for the trains.
                 Layout.Sensors("1,0");
-                layout.PollAIUs();
+                Assert.True(Layout.EndsWhileUIThreadBusy(layout.PollAIUs));
 
                 Assert.Equal(new[] { "", "3 AT", "3 OWNS" }, Enumerable.Range(0, 3).Select(layout.Box));
                 Assert.Equal("0,3,1,2,1,1,2,0,0,0", layout.Lines("trains.txt")[0]);

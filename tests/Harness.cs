@@ -73,6 +73,23 @@ namespace CCRServer.Tests
         public bool PortOpen { get { return Get<System.IO.Ports.SerialPort>(CCRServer.CallDCC, "port").IsOpen; } }
         public void ReadFiles() { Call(Window, "readFilesEvent", null, null); }
         public void PollAIUs() { Call(Window, "pollAIUEvent", null, null); }
+
+        /// <summary>
+        /// Runs a timer's handler on a thread of its own, as the timer does, and tells whether it
+        /// ended within two seconds while this, the UI thread, did not pump messages.
+        /// </summary>
+        public static bool EndsWhileUIThreadBusy(Action handler)
+        {
+            Exception failure = null;
+            var thread = new System.Threading.Thread(() => { try { handler(); } catch (Exception e) { failure = e; } });
+            thread.IsBackground = true;
+            thread.Start();
+            bool ended = thread.Join(2000);
+            for (int i = 0; i < 100 && !thread.Join(20); i++) Application.DoEvents();
+            Application.DoEvents();
+            if (failure != null) throw failure;
+            return ended;
+        }
         public static void Sensors(string line) { File.WriteAllText(Inputs, line + "\n"); }
         public string[] Lines(string file) { return File.ReadAllLines(file); }
         public void Write(string file, params string[] lines) { File.WriteAllLines(file, lines); }
