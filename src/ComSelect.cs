@@ -84,7 +84,10 @@ namespace CCRServer
                 Hide();
                 // ShowDialog blocks until the control window closes, and then this selector comes
                 // back for another choice, unless the window was left through File > Exit.
-                if (CCRServer.ShowDialog() == DialogResult.Abort)
+                DialogResult result = CCRServer.ShowDialog();
+                // A window shown modally is not disposed when it closes, so it is released here.
+                CCRServer.Dispose();
+                if (result == DialogResult.Abort)
                 {
                     Close();
                     return;
