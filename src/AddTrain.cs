@@ -38,9 +38,9 @@ namespace CCRServer
                 TrainLocation = location;
                 if (rbLeft.Checked)
                 {
-                    TrainOrientation = 0;
+                    TrainOrientation = GLOBALS.LEFT;
                 }
-                else TrainOrientation = 1;
+                else TrainOrientation = GLOBALS.RIGHT;
 
                 // Set before closing so the caller's ShowDialog returns OK and can read the
                 // properties.

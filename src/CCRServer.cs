@@ -89,27 +89,27 @@ namespace CCRServer
             {
                 lblTracks[i] = new Label();
                 lblTracks[i].Text = "Track " + i + ":";
-                lblTracks[i].Height = 20;
-                lblTracks[i].Width = 55;
+                lblTracks[i].Height = GLOBALS.lblHeight;
+                lblTracks[i].Width = GLOBALS.lblWidth;
 
                 tbTracks[i] = new TextBox();
                 tbTracks[i].Text = "";
                 tbTracks[i].ReadOnly = true;
-                tbTracks[i].Height = 20;
-                tbTracks[i].Width = 40;
+                tbTracks[i].Height = GLOBALS.tbHeight;
+                tbTracks[i].Width = GLOBALS.tbWidth;
 
-                int posX = 5 + 115 * (i/8);
-                int posY = 15 + 30 * (i%8);
+                int posX = GLOBALS.xBuffer + (GLOBALS.lblWidth + GLOBALS.tbWidth + GLOBALS.xOffset) * (i/8);
+                int posY = GLOBALS.yBuffer + (GLOBALS.lblHeight + GLOBALS.yOffset) * (i%8);
 
                 lblTracks[i].Location = new System.Drawing.Point(posX, posY);
-                posX += 55;
+                posX += GLOBALS.lblWidth;
                 tbTracks[i].Location = new System.Drawing.Point(posX, posY);
 
                 gbTracks.Controls.Add(lblTracks[i]);
                 gbTracks.Controls.Add(tbTracks[i]);
             }
-            gbTracks.Height = 15 + (Math.Min(tracks.Length, 8) + 1) * 30;
-            gbTracks.Width = 5 + (tracks.Length/8 + 1) * 115; 
+            gbTracks.Height = GLOBALS.yBuffer + (Math.Min(tracks.Length, 8) + 1) * (GLOBALS.lblHeight + GLOBALS.yOffset);
+            gbTracks.Width = GLOBALS.xBuffer + (tracks.Length/8 + 1) * (GLOBALS.lblWidth + GLOBALS.tbWidth + GLOBALS.xOffset); 
         }
 
         /// <summary>
@@ -565,8 +565,7 @@ namespace CCRServer
                 }
                 catch
                 {
-                    // 5 is the same value as GLOBALS.DEFAULT_SPEED.
-                    speed = 5;
+                    speed = GLOBALS.DEFAULT_SPEED;
                 }
                 tracks[Convert.ToInt32(splitLine[0])].setSpeedLimit(speed);
 

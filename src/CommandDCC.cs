@@ -68,7 +68,7 @@ namespace CCRServer
                 write_buffer[3] = 0x01;
             }
             int speed;
-            if (train.Speed() != 0)
+            if (train.Speed() != GLOBALS.STOPPED_SPEED)
             {
                 // The sign is dropped because byte 3 carries direction. Speed 3 gives 3 * 8 + 40 =
                 // 64, and the top speed 5 gives 80, well within a byte.

@@ -29,7 +29,7 @@ namespace CCRServer
             this.id = i;
             // The default matches the top of the Train speed range, so a new section restricts
             // nothing.
-            this.speedLimit = 5;
+            this.speedLimit = GLOBALS.DEFAULT_SPEED;
             this.occupied = false;
             this.held = false;
             this.connections = new Track[2, 2];
@@ -91,20 +91,20 @@ namespace CCRServer
             int value;
             // With two routes this way, the turnout stored on the option-0 section picks which one
             // is used. That section must carry a turnout, or this throws NullReferenceException.
-            if(this.connections[direction, 0] != null && this.connections[direction, 1] != null)
+            if(this.connections[direction, GLOBALS.TOP] != null && this.connections[direction, GLOBALS.BOTTOM] != null)
             {
-                value = this.connections[direction, 0].Turnout().Direction();
+                value = this.connections[direction, GLOBALS.TOP].Turnout().Direction();
             }
             else
             {
-                value = 0;
+                value = GLOBALS.TOP;
                 // With one route, if that section carries a turnout, its setting must lead back to
                 // this route, as checked below.
                 if(this.connections[direction, value] != null && this.connections[direction, value].Turnout() != null)
                 {
                     int oppositeDirection;
-                    if (direction == 0) oppositeDirection = 1;
-                    else oppositeDirection = 0;
+                    if (direction == GLOBALS.LEFT) oppositeDirection = GLOBALS.RIGHT;
+                    else oppositeDirection = GLOBALS.LEFT;
 
                     // With N as the next section, the section beyond N must route back to N itself
                     // according to N's turnout setting. For example, setting 1 requires that
@@ -142,10 +142,10 @@ namespace CCRServer
         /// <param name="right2"> Track section connected to this object's right2 </param>
         public void setConnections(Track left1, Track left2, Track right1, Track right2)
         {
-            connections[0, 0] = left1;
-            connections[0, 1] = left2;
-            connections[1, 0] = right1;
-            connections[1, 1] = right2;
+            connections[GLOBALS.LEFT, GLOBALS.TOP] = left1;
+            connections[GLOBALS.LEFT, GLOBALS.BOTTOM] = left2;
+            connections[GLOBALS.RIGHT, GLOBALS.TOP] = right1;
+            connections[GLOBALS.RIGHT, GLOBALS.BOTTOM] = right2;
         }
 
         /// <summary>

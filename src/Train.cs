@@ -45,12 +45,12 @@ namespace CCRServer
             this.id = id;
             this.address = address;
             this.location = location;
-            this.speed = 0;
+            this.speed = GLOBALS.STOPPED_SPEED;
             // The starting direction equals orientation, so positive speeds keep the current
             // direction.
             this.direction = orientation;
             this.orientation = orientation;
-            this.status = 0;
+            this.status = GLOBALS.HALTED;
             this.headlight = false;
             this.horn = false;
             this.occupied = false;
@@ -90,7 +90,7 @@ namespace CCRServer
         {
             // Stopping must come before location is cleared, because setSpeed reads the section's
             // speed limit. It also sends the stop to the command station.
-            setSpeed(0);
+            setSpeed(GLOBALS.STOPPED_SPEED);
             if (this.location != null)
             {
                 this.location.Release();
@@ -238,7 +238,7 @@ namespace CCRServer
             {
                 this.occupied = false;
                 // Releasing the claim also stops the train.
-                this.setSpeed(0);
+                this.setSpeed(GLOBALS.STOPPED_SPEED);
                 return true;
             }
             return false;
@@ -289,9 +289,9 @@ namespace CCRServer
                 // side, is handed back.
                 if (!isSameSign(speed))
                 {
-                    if (direction == 0)
-                        direction = 1;
-                    else direction = 0;
+                    if (direction == GLOBALS.LEFT)
+                        direction = GLOBALS.RIGHT;
+                    else direction = GLOBALS.LEFT;
 
                     if(next != null)
                     {
@@ -303,14 +303,14 @@ namespace CCRServer
                 this.speed = speed;
                 // Stopping keeps any reservation ahead, so restarting the same way can go straight
                 // on.
-                if (speed == 0)
+                if (speed == GLOBALS.STOPPED_SPEED)
                 {
-                    this.status = 0;
+                    this.status = GLOBALS.HALTED;
                     CCRServer.CallDCC.TrainSpeed(this);
                 }
                 else
                 {
-                    this.status = 2;
+                    this.status = GLOBALS.MOVING;
                     // With nothing reserved, a route must be secured before the train is started.
                     // If Move fails, it has already stopped the train through setSpeed(0), yet
                     // this method still returns true.
@@ -353,8 +353,8 @@ namespace CCRServer
                 }
                 else
                 {
-                    this.setSpeed(0);
-                    this.status = 0;
+                    this.setSpeed(GLOBALS.STOPPED_SPEED);
+                    this.status = GLOBALS.HALTED;
                     return false;
                 }
             }
@@ -369,8 +369,8 @@ namespace CCRServer
             }
             catch (Exception)
             {
-                this.setSpeed(0);
-                this.status = 0;
+                this.setSpeed(GLOBALS.STOPPED_SPEED);
+                this.status = GLOBALS.HALTED;
                 this.next = null;
                 return false;
             }
@@ -382,21 +382,21 @@ namespace CCRServer
                 if(attempt.Request())
                 {
                     this.next = attempt;
-                    this.status = 2;
+                    this.status = GLOBALS.MOVING;
                     return true;
                 }
                 else
                 {
-                    this.setSpeed(0);
-                    this.status = 0;
+                    this.setSpeed(GLOBALS.STOPPED_SPEED);
+                    this.status = GLOBALS.HALTED;
                     this.next = null;
                 }
             }
             else
             {
                 // No connection means end of track, so the train stops with status 1 (terminal).
-                this.setSpeed(0);
-                this.status = 1;
+                this.setSpeed(GLOBALS.STOPPED_SPEED);
+                this.status = GLOBALS.DEAD_END;
                 this.next = null;
             }
 
