@@ -492,23 +492,23 @@ namespace CCRServer
                 // Create the Sensors associated with the AIU, and associate them with the AIU
                 if (splitLine.Length > 2)
                 {
-                    Sensor[] aSensors = new Sensor[splitLine.Length - 2];
+                    Sensor[] aiuSensors = new Sensor[splitLine.Length - 2];
                     for (int j = 2; j < splitLine.Length; j++)
                     {
                         try
                         {
                             int addr = Convert.ToInt32(splitLine[j]);
                             sensors[addr] = new Sensor(addr);
-                            aSensors[j - 2] = sensors[addr];
+                            aiuSensors[j - 2] = sensors[addr];
                         }
                         catch
                         {
                             // An empty or unparseable sensor field leaves a null slot. This keeps
                             // each sensor's position within the AIU.
-                            aSensors[j - 2] = null;
+                            aiuSensors[j - 2] = null;
                         }
                     }
-                    AIUs[i].setSensors(aSensors);
+                    AIUs[i].setSensors(aiuSensors);
                 }
 
                 // This IS overkill, but since it should only run once per start of program, we should be fine
@@ -674,15 +674,15 @@ namespace CCRServer
                         string[] splitLine = data[i].Split(new char[] {','});
                         // Field 0 is used as an index into turnouts, so each turnout's first field
                         // must equal its position in the file.
-                        int addr = Convert.ToInt32(splitLine[0]);  // Address is first, index 0
-                        int state = Convert.ToInt32(splitLine[2]);  // Status is third, index 2
+                        int index = Convert.ToInt32(splitLine[0]);  // Index is first, index 0
+                        int direction = Convert.ToInt32(splitLine[2]);  // Direction is third, index 2
                         // Need to flip the turnout
-                        if (state != turnouts[addr].Direction())
+                        if (direction != turnouts[index].Direction())
                         {
-                            turnouts[addr].Flip();
+                            turnouts[index].Flip();
                         }
                         // Now update the line in data with the new content
-                        data[i] = turnouts[addr].GetInfoLine();
+                        data[i] = turnouts[index].GetInfoLine();
                     }
                     // The file is truncated and rewritten through the same stream, so the
                     // exclusive lock is never released between the read and the write.
@@ -737,7 +737,7 @@ namespace CCRServer
                                 int index = Convert.ToInt32(splitLine[0]);  // Index is first, index 0
                                 int speed = Convert.ToInt32(splitLine[3]);  // Speed is fourth, index 3
                                 // Field 9 must be 0 or 1. It is converted to int and then to bool.
-                                bool occupied = Convert.ToBoolean(Convert.ToInt32(splitLine[9])); // Status is tenth, index 9. Value is either 0 or 1 in terms of integers
+                                bool occupied = Convert.ToBoolean(Convert.ToInt32(splitLine[9])); // Occupied is tenth, index 9. Value is either 0 or 1 in terms of integers
 
                                 // Need to update the train's occupied status
                                 if (occupied != trains[index].isOccupied())

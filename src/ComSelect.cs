@@ -80,13 +80,13 @@ namespace CCRServer
                 // Refresh stops so the list no longer changes while the control window is open.
                 RefreshTimer.Enabled = false;
 
-                CCRServer CCRServer = new CCRServer(selectedPort);
+                CCRServer controlWindow = new CCRServer(selectedPort);
                 Hide();
                 // ShowDialog blocks until the control window closes, and then this selector comes
                 // back for another choice, unless the window was left through File > Exit.
-                DialogResult result = CCRServer.ShowDialog();
+                DialogResult result = controlWindow.ShowDialog();
                 // A window shown modally is not disposed when it closes, so it is released here.
-                CCRServer.Dispose();
+                controlWindow.Dispose();
                 if (result == DialogResult.Abort)
                 {
                     Close();
