@@ -53,11 +53,11 @@ namespace CCRServer
             // Both timers fire every 100 ms on thread-pool threads. They are only enabled in
             // onShow.
             fileReader = new Timers.Timer();
-            fileReader.Elapsed += (readFilesEvent);
+            fileReader.Elapsed += readFilesEvent;
             fileReader.Interval = 100;
 
             AIUPoller = new Timers.Timer();
-            AIUPoller.Elapsed += (pollAIUEvent);
+            AIUPoller.Elapsed += pollAIUEvent;
             AIUPoller.Interval = 100;
             
             InitializeComponent();

@@ -66,7 +66,7 @@ namespace CCRServer
             {
                 lbAvailablePorts.SelectedIndex = 0;
             }
-            else if (!(lbAvailablePorts.Items.Count > 0))
+            else
             {
                 MessageBox.Show("No Ports Available");
             }

@@ -20,16 +20,11 @@ namespace CCRServer
         {
             port = new SerialPort(com_port, 9600, Parity.None, 8, StopBits.One);
 
-                port.BaudRate = 9600;
-                port.DataBits = 8;
-                port.Parity = Parity.None;
-                port.StopBits = StopBits.One;
                 port.DtrEnable = true;
                 // A Read that gets no reply byte within 500 ms throws TimeoutException to the
                 // caller.
                 port.ReadTimeout = 500;
                 port.Handshake = Handshake.None;
-                port.DtrEnable = true;
 
                 // Opening here means a busy or missing port throws from the constructor, so no
                 // instance exists with a closed port.
@@ -136,17 +131,11 @@ namespace CCRServer
 
          for (int i = 0; i < 6; i++)
          {
-            var result = read_buffer1[0];
-
-            result = (byte)(result >> i);
-            sensor_values[i + 8] = result & 0b00000001;
+            sensor_values[i + 8] = (read_buffer1[0] >> i) & 0b00000001;
          }
          for (int i = 0; i < 8; i++)
          {
-            var result = read_buffer2[0];
-
-            result = (byte)(result >> i);
-            sensor_values[i] = result & 0b00000001;
+            sensor_values[i] = (read_buffer2[0] >> i) & 0b00000001;
          }
 
          // With no trains, the readings are only stored as the baseline and nothing moves.
