@@ -210,7 +210,7 @@ namespace CCRServer
                         {
                             // AddTrain only confirms a number, so only an out-of-range index is
                             // reported.
-                            location = tracks[Convert.ToInt32(f.TrainLocation)];
+                            location = tracks[f.TrainLocation];
                         }
                         catch (IndexOutOfRangeException)
                         {
